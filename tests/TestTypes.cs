@@ -52,6 +52,7 @@ namespace Infragistics.Shared.Tests
 			this.license = LicenseManager.Validate( this.GetType(), this ) as UltraLicense;
 		}
 
+		[Browsable( false )]
 		public UltraLicense License { get { return this.license; } }
 	}
 
@@ -120,7 +121,11 @@ namespace Infragistics.Shared.Tests
 
 		protected TestSubObject( SerializationInfo info, StreamingContext context )
 		{
-			this.DeserializeTag( info );
+			foreach ( SerializationEntry entry in info )
+			{
+				if ( entry.Name == "Tag" )
+					this.DeserializeTag( entry );
+			}
 		}
 
 		public void GetObjectData( SerializationInfo info, StreamingContext context )
