@@ -13,16 +13,47 @@ namespace Infragistics.Shared.Tests
 			return Input.Find<Control>( form, name ).Text;
 		}
 
+		/// <summary>Runs the code that opens the About dialog modally, and hands the shown dialog to the test before closing it.</summary>
+		private static void WhenShown( Action open, Action<AboutDialog> test )
+		{
+			AboutDialog shown = null;
+			EventHandler idle = ( s, e ) =>
+			{
+				AboutDialog dialog = null;
+				foreach ( Form form in Application.OpenForms )
+					dialog = form as AboutDialog ?? dialog;
+				if ( dialog == null || !dialog.Visible || shown != null )
+					return;
+
+				shown = dialog;
+				try { test( dialog ); }
+				finally { dialog.Close(); }
+			};
+			Application.Idle += idle;
+			try { open(); }
+			finally { Application.Idle -= idle; }
+			Assert.NotNull( shown );
+		}
+
+		private class Context : ITypeDescriptorContext
+		{
+			public object Instance { get; set; }
+			public IContainer Container { get { return null; } }
+			public PropertyDescriptor PropertyDescriptor { get { return null; } }
+			public object GetService( Type serviceType ) { return null; }
+			public bool OnComponentChanging() { return true; }
+			public void OnComponentChanged() { }
+		}
+
 		[Fact]
-		public void ShowsTheLicenseOfTheComponent()
+		public void EditorShowsTheLicenseOfTheComponent()
 		{
 			BetaComponent component = (BetaComponent)LicenseManager.CreateWithContext( typeof( BetaComponent ), new DesigntimeLicenseContext() );
+			AboutDialogEditor editor = new AboutDialogEditor();
+			Assert.Equal( System.Drawing.Design.UITypeEditorEditStyle.Modal, editor.GetEditStyle( null ) );
 
-			using ( AboutDialog dialog = new AboutDialog( component ) )
+			WhenShown( () => editor.EditValue( new Context { Instance = component }, null, null ), dialog =>
 			{
-				dialog.Show();
-				Application.DoEvents();
-
 				Assert.Equal( "About Test Component", dialog.Text );
 				Assert.Equal( "Test Product", Text( dialog, "lbl_productNameValue" ) );
 				Assert.Equal( "Test Component", Text( dialog, "lbl_registeredCompanyValue" ) );
@@ -31,8 +62,7 @@ namespace Infragistics.Shared.Tests
 				Assert.Equal( "Beta", Text( dialog, "lbl_productKeyValue" ) );
 				Assert.Equal( TestLicenseAttribute.BetaEnd.ToLongDateString(), Text( dialog, "lbl_expirationValue" ) );
 				Assert.Equal( "Designer support", Text( dialog, "label_productCommentsTitle1" ) );
-				dialog.Close();
-			}
+			} );
 		}
 
 		[Fact]
@@ -68,6 +98,8 @@ namespace Infragistics.Shared.Tests
 			Assert.Equal( 2, verbs.Count );
 			Assert.Equal( "About", verbs[0].Text );
 			Assert.Equal( "Custom Property Page", verbs[1].Text );
+
+			WhenShown( () => verbs[0].Invoke(), dialog => Assert.Equal( "Test Product", Text( dialog, "lbl_productNameValue" ) ) );
 		}
 
 		[Fact]
@@ -81,12 +113,7 @@ namespace Infragistics.Shared.Tests
 				designer.Initialize( new BetaComponent() );
 				Assert.Equal( "Info", designer.Verbs[0].Text );
 
-				using ( AboutDialog dialog = new AboutDialog( (BetaComponent)designer.Component ) )
-				{
-					dialog.Show();
-					Assert.Equal( "OK", Text( dialog, "btn_OK" ) );
-					dialog.Close();
-				}
+				WhenShown( () => designer.Verbs[0].Invoke(), dialog => Assert.Equal( "OK", Text( dialog, "btn_OK" ) ) );
 			}
 			finally
 			{
