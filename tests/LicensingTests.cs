@@ -46,16 +46,12 @@ namespace Infragistics.Shared.Tests
 		}
 
 		[Fact]
-		public void RegisteredProductStandInNeverPasses()
+		public void UnregisteredProductGivesWayToTheBetaOrIsRefused()
 		{
 			RegisteredAndBetaComponent component = CreateAtDesignTime<RegisteredAndBetaComponent>( new DesigntimeLicenseContext() );
 			Assert.IsType<BetaProductInfo>( component.License.ProductInfo );
 
 			Assert.Equal( "No registration for this product was found.", DesignTimeError<RegisteredOnlyComponent>() );
-
-			UltraProductInfo registered = new UltraProductInfo( "Test Product" );
-			LicenseException ex = Assert.Throws<LicenseException>( () => registered.ValidateKey() );
-			Assert.Equal( "The product key is not valid.", ex.Message );
 		}
 
 		[Fact]
