@@ -583,7 +583,7 @@ namespace Infragistics.Shared
 			object nodeObject = e.Node.Tag;
 			if ( null != nodeObject && nodeObject is IEnumerable )
 			{
-				if ( 0 == nodeObject.GetType( ).GetCustomAttributes( typeof( ExpandableObjectConverter ), true ).Length )
+				if ( !( TypeDescriptor.GetConverter( nodeObject ) is ExpandableObjectConverter ) )
 					nodeObject = null;
 			}
 			try

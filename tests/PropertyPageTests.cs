@@ -52,6 +52,25 @@ namespace Infragistics.Shared.Tests
 				Assert.Equal( "BetaComponent", root.Text );
 				Assert.Equal( new[] { "Appearance", "Items" }, Nodes( root.Nodes ) );
 				Assert.Equal( new[] { "0 - first", "1 - second" }, Nodes( root.Nodes[1].Nodes ) );
+
+				PropertyGrid grid = Input.Find<PropertyGrid>( form, "propertyGridObject" );
+				tree.SelectedNode = root.Nodes[1];
+				Assert.Null( grid.SelectedObject );
+				tree.SelectedNode = root.Nodes[0];
+				Assert.Same( component.Appearance, grid.SelectedObject );
+			} );
+		}
+
+		[Fact]
+		public void ObjectPageShowsACollectionThatHasAnExpandableConverter()
+		{
+			ListComponent component = new ListComponent();
+
+			ShowPropertyPages( component, form =>
+			{
+				TreeView tree = Input.Find<TreeView>( form, "treeViewObjects" );
+				tree.SelectedNode = tree.Nodes[0];
+				Assert.Same( component, Input.Find<PropertyGrid>( form, "propertyGridObject" ).SelectedObject );
 			} );
 		}
 

@@ -89,6 +89,13 @@ namespace Infragistics.Shared.Tests
 		public UltraLicense License { get { return null; } }
 	}
 
+	/// <summary>A component that is a collection, and expands in the property grid.</summary>
+	[TypeConverter( typeof( ExpandableObjectConverter ) )]
+	public class ListComponent : UnlicensedComponent, System.Collections.IEnumerable
+	{
+		public System.Collections.IEnumerator GetEnumerator() { return new object[ 0 ].GetEnumerator(); }
+	}
+
 	[UltraPropertyPage( "Test Page", "Infragistics.Shared.Tests.TestPage, Infragistics.Shared.Tests" )]
 	public class PagedComponent : UnlicensedComponent { }
 
