@@ -334,8 +334,9 @@ namespace Infragistics.Shared
 
 		private void Panel_top_Paint( object sender, System.Windows.Forms.PaintEventArgs e )
 		{
-			e.Graphics.FillRectangle( new LinearGradientBrush( this.DisplayRectangle, 
-                Color.FromArgb( 38, 57, 147 ), Color.FromArgb( 86, 124, 254 ), LinearGradientMode.Vertical ), 
+			using ( LinearGradientBrush brush = new LinearGradientBrush( this.DisplayRectangle, 
+                Color.FromArgb( 38, 57, 147 ), Color.FromArgb( 86, 124, 254 ), LinearGradientMode.Vertical ) )
+				e.Graphics.FillRectangle( brush, 
                 this.DisplayRectangle );
             		
 		}
@@ -372,8 +373,9 @@ namespace Infragistics.Shared
 
 		private void panelCommentSummary_Paint( object sender, System.Windows.Forms.PaintEventArgs e )
 		{
-			e.Graphics.FillRectangle( new LinearGradientBrush( this.panelCommentSummary.DisplayRectangle, 
-                Color.FromArgb( 38, 57, 147 ), Color.FromArgb( 86, 124, 254 ), LinearGradientMode.Vertical ), 
+			using ( LinearGradientBrush brush = new LinearGradientBrush( this.panelCommentSummary.DisplayRectangle, 
+                Color.FromArgb( 38, 57, 147 ), Color.FromArgb( 86, 124, 254 ), LinearGradientMode.Vertical ) )
+				e.Graphics.FillRectangle( brush, 
                 this.panelCommentSummary.DisplayRectangle );
 
 
@@ -577,8 +579,14 @@ namespace Infragistics.Shared
 			if ( component != null )
 			{
 				AboutDialog form = new AboutDialog( component );
-				form.ShowDialog( );
-				form.Dispose( );
+				try
+				{
+					form.ShowDialog( );
+				}
+				finally
+				{
+					form.Dispose( );
+				}
 			}
 
 			return null;

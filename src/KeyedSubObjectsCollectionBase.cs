@@ -238,7 +238,7 @@ namespace Infragistics.Shared
 				if (this.IsReadOnly)
 					throw new NotSupportedException();
 				// clean up first
-				this.List.Clear();
+				this.InternalClear();
 
 				if ( value != null && value.Length > 0 )
 				{

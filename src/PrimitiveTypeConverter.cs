@@ -145,6 +145,8 @@ namespace Infragistics.Shared
 						}
 					}
 				}
+
+				listbox.Dispose();
 			}
 
 			// Return the resulting value
@@ -469,6 +471,8 @@ namespace Infragistics.Shared
 			g.DrawImage( image, destRect, 
 						 0, 0, image.Width, image.Height, 
 						 System.Drawing.GraphicsUnit.Pixel, ia );
+
+			ia.Dispose();
 		}
 
 		#endregion // PaintImage_
@@ -1567,8 +1571,14 @@ namespace Infragistics.Shared
 			if (null != lc)
 			{
 				AboutDialog about = new AboutDialog(lc);
-				about.ShowDialog();
-				about.Dispose();
+				try
+				{
+					about.ShowDialog();
+				}
+				finally
+				{
+					about.Dispose();
+				}
 			}
 		}
 
@@ -1588,6 +1598,7 @@ namespace Infragistics.Shared
 			if ( null != uiService )
 				uiService.ShowDialog( dialog );
 			else dialog.ShowDialog();
+			dialog.Dispose();
 		}
 	}
 	#endregion // UltraComponentDesigner

@@ -368,7 +368,7 @@ namespace Infragistics.Shared
 			if ( null == grid )
 				return false;
 
-			if ( null == grid.SelectedObjects || 0 == grid.SelectedObjects.Length || null == grid.SelectedGridItem )
+			if ( null == grid.SelectedObjects || 0 == grid.SelectedObjects.Length || null == grid.SelectedGridItem || null == grid.SelectedGridItem.PropertyDescriptor )
 				return false;
 
 			foreach ( Object selectedObject in grid.SelectedObjects )

@@ -98,9 +98,17 @@ namespace Infragistics.Shared.Serialization
 
 		private Type FindTypeInAssembly(Assembly currentAssembly, string assemblyName, string typeName)
 		{
-            if (assemblyName == null || currentAssembly.GetName().Name == assemblyName)
+            if (assemblyName == null || currentAssembly.GetName().Name == new AssemblyName(assemblyName).Name)
             {
-                Type[] types = currentAssembly.GetTypes();                
+                Type[] types;
+                try
+                {
+                    types = currentAssembly.GetTypes();
+                }
+                catch (ReflectionTypeLoadException)
+                {
+                    return null;
+                }
 
                 foreach (Type type in types)
                 {
