@@ -62,10 +62,11 @@ namespace Infragistics.Shared.Serialization
                 Type resolvedType = null;
 
                 Assembly[] loadedAssemblies = AppDomain.CurrentDomain.GetAssemblies();
+                string simpleName = new AssemblyName(assemblyName).Name;
 
                 foreach (Assembly ass in loadedAssemblies)
                 {
-                    resolvedType = FindTypeInAssembly(ass, assemblyName, typeName);
+                    resolvedType = FindTypeInAssembly(ass, simpleName, typeName);
 
                     if (resolvedType != null)
                         return resolvedType;
@@ -98,7 +99,7 @@ namespace Infragistics.Shared.Serialization
 
 		private Type FindTypeInAssembly(Assembly currentAssembly, string assemblyName, string typeName)
 		{
-            if (assemblyName == null || currentAssembly.GetName().Name == new AssemblyName(assemblyName).Name)
+            if (assemblyName == null || currentAssembly.GetName().Name == assemblyName)
             {
                 Type[] types;
                 try
