@@ -122,8 +122,8 @@ namespace Infragistics.Shared
 		{
 			for ( int i = 0; i < this.List.Count; i++	)
 			{
-				IDisposable byeBye = this.List[i] as IDisposable;
-				byeBye?.Dispose();
+				IDisposable disposable = this.List[i] as IDisposable;
+				disposable?.Dispose();
 			}
 		}
 

@@ -64,9 +64,9 @@ namespace Infragistics.Shared.Serialization
                 Assembly[] loadedAssemblies = AppDomain.CurrentDomain.GetAssemblies();
                 string simpleName = new AssemblyName(assemblyName).Name;
 
-                foreach (Assembly ass in loadedAssemblies)
+                foreach (Assembly assembly in loadedAssemblies)
                 {
-                    resolvedType = FindTypeInAssembly(ass, simpleName, typeName);
+                    resolvedType = FindTypeInAssembly(assembly, simpleName, typeName);
 
                     if (resolvedType != null)
                         return resolvedType;
@@ -86,9 +86,9 @@ namespace Infragistics.Shared.Serialization
                 Assembly[] loadedAssemblies
                     = AppDomain.CurrentDomain.GetAssemblies();
 
-                foreach (Assembly ass in loadedAssemblies)
+                foreach (Assembly assembly in loadedAssemblies)
                 {
-                    resolvedType = FindTypeInAssembly(ass, null, typeName);
+                    resolvedType = FindTypeInAssembly(assembly, null, typeName);
 
                     if (resolvedType != null)
                         return resolvedType;
