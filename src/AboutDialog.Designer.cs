@@ -377,7 +377,7 @@ namespace Infragistics.Shared
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Load += new System.EventHandler(this.AboutDialog_Load);
-			this.Layout += new System.Windows.Forms.LayoutEventHandler(this.AboutMe_FormatChanged);
+			this.Layout += new System.Windows.Forms.LayoutEventHandler(this.AboutDialog_Layout);
 			this.Panel_top.ResumeLayout(false);
 			this.Panel_top.PerformLayout();
 			this.panelCommentSummary.ResumeLayout(false);

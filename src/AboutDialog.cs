@@ -401,10 +401,10 @@ namespace Infragistics.Shared
 
 		#region SetLabelColors ( bool )
 
-		private void SetLabelColors( bool sender )
+		private void SetLabelColors( bool highlight )
 		{
 
-			if(sender)
+			if(highlight)
 			{
 				label_productCommentsBody1.ForeColor = Color.Cyan;
 				this.label_productCommentsTitle1.ForeColor = Color.Cyan;
@@ -418,9 +418,9 @@ namespace Infragistics.Shared
 			}
 		}
 
-		private void SetLabelColors2(bool sender)
+		private void SetLabelColors2(bool highlight)
 		{
-			if(sender)
+			if(highlight)
 			{
 				label_productCommentsBody2.ForeColor = Color.Cyan;
 				this.label_productCommentsTitle2.ForeColor = Color.Cyan;
@@ -434,9 +434,9 @@ namespace Infragistics.Shared
 			}
 		}
 
-		private void SetLabelColors3(bool sender)
+		private void SetLabelColors3(bool highlight)
 		{
-			if(sender)
+			if(highlight)
 			{
 				label_productCommentsBody3.ForeColor = Color.Cyan;
 				this.label_productCommentsTitle3.ForeColor = Color.Cyan;
@@ -529,9 +529,9 @@ namespace Infragistics.Shared
 		}
 		#endregion label_productCommentsTitle3_MouseLeave ( object, EventArgs )
 
-		#region AboutMe_FormatChanged ( object, LayoutEventArgs )
+		#region AboutDialog_Layout ( object, LayoutEventArgs )
 
-		private void AboutMe_FormatChanged( object sender, System.Windows.Forms.LayoutEventArgs e )
+		private void AboutDialog_Layout( object sender, System.Windows.Forms.LayoutEventArgs e )
 		{
 
 			int top = this.lbl_visitUsAtHeader.Top;
@@ -541,7 +541,7 @@ namespace Infragistics.Shared
 			this.linkLabelTwo.Location = new System.Drawing.Point(this.lbl_linkLabelTwoHeader.Right, top);
 
 		}
-		#endregion AboutMe_FormatChanged ( object, LayoutEventArgs )
+		#endregion AboutDialog_Layout ( object, LayoutEventArgs )
 
 		#region linkLabelTwo_LinkClicked ( object, LinkLabelLinkClickedEventArgs )
 		private void linkLabelTwo_LinkClicked( object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e )
