@@ -856,10 +856,8 @@ namespace Infragistics.Shared
 		/// </summary>
 		private StringResources()
 		{
-			String resourceName = "Infragistics.Shared.strings";
-
 			this.resourceManager = 
-					new System.Resources.ResourceManager( resourceName, this.GetType().Assembly );
+					new System.Resources.ResourceManager( ResourceConstants.StringsResourceName, this.GetType().Assembly );
 		}
 		#endregion Constructor
 
