@@ -88,7 +88,7 @@ namespace Infragistics.Shared
 					// We can't use the optimized technique so just
 					// do the string comparison, which can also be
 					// more expensive, in general.
-					if ( string.Compare( ((IKeyedSubObject)this.GetItem( i )).Key, key, true, CultureInfo.CurrentCulture ) == 0 )
+					if ( string.Compare( keyedObj.Key, key, true, CultureInfo.CurrentCulture ) == 0 )
 						return i;
 				}
 			}
@@ -195,10 +195,9 @@ namespace Infragistics.Shared
 			// the key value against is also a member of the collection and the key hasn't changed.
 			if ( null != ignoreObject )
 			{
-				IKeyedSubObject objectToIgnore = ignoreObject;
 				try
 				{
-					int indexOfIgnoredObject = this.IndexOf( objectToIgnore );
+					int indexOfIgnoredObject = this.IndexOf( ignoreObject );
 
 					// If the key belongs to an existing object, then there is no problem.
 					if ( existingIdx == indexOfIgnoredObject )

@@ -234,11 +234,9 @@ namespace Infragistics.Shared
         /// <returns>The list box to select.</returns>
         private Infragistics.Win.DropDownListBox GetListBox( object val, ref TypeEntry selectedPTI )
         {
-            Infragistics.Win.DropDownListBox list = null;
-
             object[] ptis = this.GetPrimitiveTypes_( val, ref selectedPTI );
 
-            list = new Infragistics.Win.DropDownListBox( ptis, selectedPTI, false );
+            Infragistics.Win.DropDownListBox list = new Infragistics.Win.DropDownListBox( ptis, selectedPTI, false );
 
             list.Click += new EventHandler( this.OnClick );
 			// Need to set ownerdraw on the list box so our UI Type Editors may

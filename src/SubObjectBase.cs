@@ -317,9 +317,7 @@ namespace Infragistics.Shared
         /// <seealso cref="DeserializeTag(SerializationInfo)"/>
         protected void DeserializeTag( SerializationInfo info, string name )
         {
-            object obj = info.GetValue( name, typeof( System.Object ) );
-
-            this.DeserializeTag_CastValue( obj );
+            this.DeserializeTag_CastValue( info.GetValue( name, typeof( System.Object ) ) );
         }
 
         /// <summary>

@@ -349,7 +349,7 @@ namespace Infragistics.Shared
 			catch( Exception ex )
 			{
 				Exception exc = ex;
-				string errMsg = (string)exc.Message;
+				string errMsg = exc.Message;
 				while( exc.InnerException != null )
 				{
 					errMsg = exc.InnerException.Message;
